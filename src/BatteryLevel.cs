@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class BatteryLevel {
+
+    public static float GetBatteryLevel() {
+#if(UNITY_EDITOR)
+		return 1f;
+#elif(UNITY_ANDROID)
+        using(AndroidJavaClass jClass = new AndroidJavaClass("com.galrarex.android.magictree.MainActivity"))
+        {
+                return jClass.CallStatic<float>("getBatteryRatio");
+        }
+#else
+        return -1.0f;
+#endif
+    }
+}
