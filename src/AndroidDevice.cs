@@ -116,11 +116,11 @@ public class AndroidDevice {
     {
         get
         {
-            // Screen.height is read as it is, not ScreenHeight, so this assumes landscape at first
-            // read. Design height is 768 on a pad and 640 on a phone. Example: 1080/640 = 1.6875.
+            // The normalized ScreenHeight is read, whatever the orientation at first read. Design
+            // height is 768 on a pad and 640 on a phone. Example: 1080/640 = 1.6875.
             if (AndroidDevice.scale == -1f)
             {
-                AndroidDevice.scale = AndroidDevice.IsPad ? ((float)Screen.height / 768) : ((float)Screen.height / 640);
+                AndroidDevice.scale = AndroidDevice.IsPad ? ((float)AndroidDevice.ScreenHeight / 768) : ((float)AndroidDevice.ScreenHeight / 640);
                 Debug.Log("AndroidDevice.scale : " + AndroidDevice.scale);
             }
             return AndroidDevice.scale;

@@ -6,7 +6,7 @@ public class BatteryLevel {
 #if(UNITY_EDITOR)
 		return 1f;
 #elif(UNITY_ANDROID)
-        using(AndroidJavaClass jClass = new AndroidJavaClass("com.galrarex.android.magictree.MainActivity"))
+        using(AndroidJavaClass jClass = new AndroidJavaClass("com.galrarex.magictree.MainActivity"))
         {
                 return jClass.CallStatic<float>("getBatteryRatio");
         }

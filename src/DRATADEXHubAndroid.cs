@@ -246,8 +246,7 @@ public class DRATADEXHubAndroid
 		isHubConnecting = true;
 		if(gameObject == null || callback == null)
 		{
-			// The fallback sends to strLogoutCallback, not strGetPlayerInfoCallback.
-			hub.Call ("GetPlayerInfo", goAndroidHubCallback.name, strLogoutCallback);
+			hub.Call ("GetPlayerInfo", goAndroidHubCallback.name, strGetPlayerInfoCallback);
 		}
 		else
 		{

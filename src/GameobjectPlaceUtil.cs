@@ -226,8 +226,23 @@ public static class GameobjectPlaceUtil
 		return reVec;
 	}
 	
+	/// <summary>
+	/// Adds to root a BoxCollider that encloses the bounds of every renderer under root, root's own
+	/// included; with no renderer it is the collider as added.
+	/// </summary>
 	static public BoxCollider GetBoundingBox(Transform root)
 	{
-		return null;
+		BoxCollider col = root.gameObject.AddComponent<BoxCollider>();
+		Renderer[] rends = root.gameObject.GetComponentsInChildren<Renderer>();
+		if (rends.Length == 0)
+			return col;
+
+		Bounds bounds = rends[0].bounds;
+		foreach (Renderer rend in rends)
+			bounds.Encapsulate(rend.bounds);
+
+		col.center = bounds.center - root.position;
+		col.size = bounds.size;
+		return col;
 	}
 }

@@ -74,12 +74,12 @@ public static class GlobalOptions
 	{
 		get
 		{
-			// Chinese_s maps to zh-TW and Chinese_h maps to zh-CN; keep this in step with the pack
-			// suffixes in FontAssetLoader.
+			// Chinese_s (simplified) maps to zh-CN and Chinese_h (traditional) maps to zh-TW; keep
+			// this in step with the pack suffixes in FontAssetLoader.
 			if (SelectedLanguage == LanguageType.Chinese_s)
-				return "zh-TW";
-			if (SelectedLanguage == LanguageType.Chinese_h)
 				return "zh-CN";
+			if (SelectedLanguage == LanguageType.Chinese_h)
+				return "zh-TW";
 			if (SelectedLanguage == LanguageType.English)
 				return "en";
 			if (SelectedLanguage == LanguageType.French)

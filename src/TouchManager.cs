@@ -236,7 +236,7 @@ public class TouchManager : MonoBehaviour
 			}
 			
 			int intLength = -1;
-			int intMagnatude = 0;
+			int intMagnatude = -1;
 			Vector2 vecPosition = new Vector2(-1, 0);
 			Vector2 vecDirection = new Vector2(-1, 0);
 			int intResultDirection = 0;
@@ -253,8 +253,7 @@ public class TouchManager : MonoBehaviour
 						intLength = _intFingerTracking[intIndex].Count;
 
 
-					// intMagnatude starts at 0, so the first finger is averaged with 0. One finger
-					// moved 40 px gives 20, which is compared with 15 below.
+					// -1 marks the value as unset, so the first finger's distance is taken as is.
 					if (intMagnatude > -1)
 						intMagnatude = (intMagnatude + (int)Vector2.Distance(_vecFingerDownPosition[intIndex], _vecFingerLastPosition[intIndex])) / 2;
 					else
@@ -292,8 +291,8 @@ public class TouchManager : MonoBehaviour
 				}			
 			}
 
-			// One sample or fewer means a flick. No finger down leaves intLength at -1 and
-			// intMagnatude at 0, so nothing is sent.
+			// One sample or fewer means a flick. No finger down leaves intLength and intMagnatude
+			// at -1, so nothing is sent.
 			if (intLength <= 1)
 			{
 				if (intMagnatude > 15)
