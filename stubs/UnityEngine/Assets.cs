@@ -100,10 +100,9 @@ namespace UnityEngine
 					target = holder.GetValue(main);
 				}
 				FieldInfo field = target.GetType().GetField(names[names.Length - 1]);
-				Object asset = field.FieldType == typeof(TextAsset)
+				object asset = field.FieldType == typeof(TextAsset)
 					? new TextAsset(file.Length == 0 ? "" : File.ReadAllText(Path.Combine(Path.GetDirectoryName(path), file)))
-					: (Object)Activator.CreateInstance(field.FieldType);
-				asset.name = file;
+					: Activator.CreateInstance(field.FieldType);
 				field.SetValue(target, asset);
 			}
 			Unlist(root);
