@@ -191,11 +191,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>()
-		{
-			return gameObject.GetComponentsInChildren<T>();
-		}
-
 		// Called when AddComponent puts it on a GameObject.
 		internal virtual void Added()
 		{
