@@ -161,7 +161,7 @@ public class TouchManager : MonoBehaviour
 				{
 					// A cancelled touch discards the whole gesture.
 					_state = TouchState.Reset;
-					break;
+					return;
 				}
 				
 				if (touch.phase != TouchPhase.Canceled && _bolFingerDown[touch.fingerId])

@@ -161,6 +161,22 @@ public class TouchTests : GameTest
 	}
 
 	[Fact]
+	public void StrokeCancelledWhileTrackingIsDropped()
+	{
+		manager.AddListener(0, new Listener(log, "l", false));
+
+		Frame(Finger(0, TouchPhase.Began, 100, 300));
+		Frame(Finger(0, TouchPhase.Moved, 160, 300));
+		Frame(Finger(0, TouchPhase.Moved, 220, 300));
+		Frame(Finger(0, TouchPhase.Canceled, 250, 300));
+		Stroke();
+		Assert.Empty(log);
+
+		Stroke(100, 100, 150, 100, 200, 100);
+		Assert.Equal(new[] { "l flick 1 (100, 100) 7 100" }, log);
+	}
+
+	[Fact]
 	public void LevenshteinDistance()
 	{
 		Assert.Equal(1, manager.LevenshteinDistance("715", "75"));
