@@ -452,6 +452,7 @@ public class DRATADEXHubAndroid
 		
 		AndroidJavaClass jclass = new AndroidJavaClass(MAIN_ACTIVITY);
 		hub = jclass.GetStatic<AndroidJavaObject>("mHubUnityController") as AndroidJavaObject;
+		jclass.Dispose();
 
 		APP_ID = GetPackageName ();
 		// Substring match in this order. A package containing "tstore" wins over the later checks,

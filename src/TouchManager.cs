@@ -406,7 +406,6 @@ public class TouchManager : MonoBehaviour
 			{
 				_intFingerTracking[id].RemoveAt(intIndex);
 				intIndex--;	
-				if (intIndex == 0) intIndex = 1;
 			}
 		}
 	}
@@ -421,7 +420,7 @@ public class TouchManager : MonoBehaviour
 			if (_intFingerTracking[id][intIndex - 1] == _intFingerTracking[id][intIndex])
 			{
 				_intFingerTracking[id].RemoveAt(intIndex - 1);
-				intIndex = 1;
+				intIndex = 0;
 			}
 		}
 	}

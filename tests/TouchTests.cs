@@ -97,6 +97,16 @@ public class TouchTests : GameTest
 		Stroke(100, 100, 150, 100, 200, 100, 250, 100, 300, 100, 300, 150, 300, 200, 300, 250, 300, 300, 250, 300, 200, 300, 150, 300, 100, 300);
 
 		Assert.Equal(new[] { "l gesture 13" }, log);
+
+		// A long straight run keeps one sample of it: right, then up.
+		log.Clear();
+		Stroke(100, 100, 150, 100, 200, 100, 250, 100, 300, 100, 350, 100, 400, 100, 400, 150, 400, 200, 400, 250, 400, 300);
+		Assert.Equal(new[] { "l gesture 1" }, log);
+
+		// Right, a short corner, then left: the corner's samples drop out one after the other.
+		log.Clear();
+		Stroke(100, 100, 150, 100, 200, 100, 250, 100, 250, 150, 200, 150, 150, 150, 100, 150, 50, 150, 0, 150);
+		Assert.Equal(new[] { "l gesture 3" }, log);
 	}
 
 	[Fact]
