@@ -451,7 +451,7 @@ public class DRATADEXHubAndroid
 		Debug.Log ("DRATADEXHubAndroid Init");
 		
 		AndroidJavaClass jclass = new AndroidJavaClass(MAIN_ACTIVITY);
-		hub = jclass.GetStatic<AndroidJavaObject>("mHubUnityController") as AndroidJavaObject;
+		hub = jclass.GetStatic<AndroidJavaObject>("mHubUnityController");
 		jclass.Dispose();
 
 		APP_ID = GetPackageName ();
