@@ -322,17 +322,17 @@ public class TouchManager : MonoBehaviour
 	private float GetAngle(Vector2 P1, Vector2 P2)
 	{
 		// 각도를 구한다.
-		float _fltAngle;
+		float fltAngle;
 		Vector3 v3Pos1 = new Vector3(P1.x, P1.y, 0);
 		Vector3 v3Pos2 = new Vector3(P2.x, P2.y, 0);	
 		Vector3 v3RelPos = v3Pos2 - v3Pos1;
-		Vector3 v3VecNorth = new Vector3(-1, 0, 0);
-		_fltAngle = Vector3.Angle(v3RelPos, v3VecNorth);
+		Vector3 v3VecLeft = new Vector3(-1, 0, 0);
+		fltAngle = Vector3.Angle(v3RelPos, v3VecLeft);
 		
 		if (P1.y <= P2.y)
-			_fltAngle = 360 - _fltAngle;
+			fltAngle = 360 - fltAngle;
 		
-		return _fltAngle;
+		return fltAngle;
 	}
 	
 	/// <summary>
