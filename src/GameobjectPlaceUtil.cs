@@ -205,22 +205,19 @@ public static class GameobjectPlaceUtil
 	static public Vector3 RefTopCenterFromRoot(GameObject rendererRoot, BoxCollider rootCol)
 	{
 		Debug.LogError("RefTopCenterFromRoot : " + rendererRoot.name);
-		Vector3 tr = rootCol.center;
 		Renderer[] rends = rendererRoot.GetComponentsInChildren<Renderer>();
-		Vector3 reVec = Vector3.zero;
+		Vector3 reVec = rootCol.center;
 		
 		// Starts at zero, so when all heights are negative or there are no renderers the result y
 		// is 0.
 		float maxY = 0.0f;
 		foreach (Renderer rend in rends)
 		{
-			GameObject renderer = rend.gameObject;
-			float size = RefTopCenter(renderer);
+			float size = RefTopCenter(rend.gameObject);
 			if (size > maxY)
 				maxY = size;
 		}
 
-		reVec = tr;
 		reVec.y = maxY;
 		
 		return reVec;
